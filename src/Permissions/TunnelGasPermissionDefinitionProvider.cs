@@ -38,9 +38,8 @@ public class TunnelGasPermissionDefinitionProvider : PermissionDefinitionProvide
         // Record permissions are read-only and define no children.
         myGroup.AddPermission(TunnelGasPermissions.TunnelGasRecord.Default, L("Permission:TunnelGasRecord"));
 
-        // TunnelGasPermissions.TunnelGasAlarmRecord.Close is defined as a constant but is not
-        // added here, so it is not a registered child permission.
-        myGroup.AddPermission(TunnelGasPermissions.TunnelGasAlarmRecord.Default, L("Permission:TunnelGasAlarmRecord"));
+        var alarmRecordPermission = myGroup.AddPermission(TunnelGasPermissions.TunnelGasAlarmRecord.Default, L("Permission:TunnelGasAlarmRecord"));
+        alarmRecordPermission.AddChild(TunnelGasPermissions.TunnelGasAlarmRecord.Close, L("Permission:Close"));
     }
 
     /// <summary>

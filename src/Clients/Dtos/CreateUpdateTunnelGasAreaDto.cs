@@ -1,6 +1,5 @@
 using System;
 using Microsoft.EntityFrameworkCore;
-using Volo.Abp.Domain.Entities.Auditing;
 
 namespace Zalvotia.Ics.TunnelGas.Clients.Dtos
 {

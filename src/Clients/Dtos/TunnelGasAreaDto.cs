@@ -1,8 +1,6 @@
 using System;
 using Microsoft.EntityFrameworkCore;
 using Volo.Abp.Application.Dtos;
-using Volo.Abp.Auditing;
-using Volo.Abp.Domain.Entities.Auditing;
 
 namespace Zalvotia.Ics.TunnelGas.Clients.Dtos
 {

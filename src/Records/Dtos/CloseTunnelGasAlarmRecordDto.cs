@@ -1,5 +1,4 @@
 using System;
-using Volo.Abp.Data;
 using Volo.Abp.Domain.Entities;
 
 namespace Zalvotia.Ics.TunnelGas.Records.Dtos

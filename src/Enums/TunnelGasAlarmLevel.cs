@@ -1,0 +1,7 @@
+namespace Zalvotia.Ics.TunnelGas.Enums;
+
+public enum TunnelGasAlarmLevel
+{
+    Warning = 1,
+    Alarm = 2
+}
