@@ -1,24 +1,15 @@
-using Microsoft.Extensions.Configuration;
-using Microsoft.Extensions.DependencyInjection;
-using Volo.Abp;
 using Volo.Abp.Authorization.Permissions;
 using Xunit;
 using Zalvotia.Ics.TunnelGas.Permissions;
 
 namespace Zalvotia.Ics.TunnelGas.Tests;
 
-public class TunnelGasPermissionTests
+public class TunnelGasPermissionTests() : TunnelGasTestBase(typeof(TunnelGasApplicationContractsModule))
 {
     [Fact]
-    public async Task Started_Module_Defines_The_Localized_Permission_Tree()
+    public void Started_Module_Defines_The_Localized_Permission_Tree()
     {
-        using var application = await AbpApplicationFactory.CreateAsync<TunnelGasApplicationContractsModule>(options =>
-            options.Services.ReplaceConfiguration(new ConfigurationBuilder()
-                .AddInMemoryCollection(new Dictionary<string, string?> { ["Abp:Telemetry:IsEnabled"] = "false" })
-                .Build()));
-        await application.InitializeAsync();
-
-        var group = Assert.Single(application.ServiceProvider.GetRequiredService<IPermissionDefinitionManager>().GetGroups());
+        var group = Assert.Single(Get<IPermissionDefinitionManager>().GetGroups());
         var tree = group.Permissions.Select(p =>
             $"{p.Name}={p.DisplayName.Localize()}" + string.Concat(p.Children.Select(c => $" {c.Name}={c.DisplayName.Localize()}")));
 
