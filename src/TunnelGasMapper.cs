@@ -1,6 +1,9 @@
 using Riok.Mapperly.Abstractions;
 using Zalvotia.Ics.TunnelGas.Clients;
 using Zalvotia.Ics.TunnelGas.Clients.Dtos;
+using Zalvotia.Ics.TunnelGas.Enums;
+using Zalvotia.Ics.TunnelGas.Records;
+using Zalvotia.Ics.TunnelGas.Records.Dtos;
 
 namespace Zalvotia.Ics.TunnelGas;
 
@@ -24,4 +27,10 @@ public static partial class TunnelGasMapper
     public static partial TunnelGasAreaNode ToEntity(CreateTunnelGasAreaNodeDto input);
 
     public static partial void UpdateEntity(UpdateTunnelGasAreaNodeDto input, TunnelGasAreaNode node);
+
+    public static partial TunnelGasRecordDto ToDto(TunnelGasRecord record, string? areaName, string? nodeName, TunnelGasAlarmType? alarmState);
+
+    public static partial TunnelGasAlarmRecordDto ToDto(TunnelGasAlarmRecord alarmRecord, string? areaName, string? nodeName);
+
+    public static partial void UpdateEntity(CloseTunnelGasAlarmRecordDto input, TunnelGasAlarmRecord alarmRecord);
 }

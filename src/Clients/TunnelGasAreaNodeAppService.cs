@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Microsoft.EntityFrameworkCore;
 using Volo.Abp.Application.Dtos;
 using Volo.Abp.DependencyInjection;
 using Zalvotia.Ics.TunnelGas.Clients.Dtos;
@@ -26,10 +25,7 @@ public class TunnelGasAreaNodeAppService(TunnelGasDbContext dbContext)
 
     protected override async Task<List<TunnelGasAreaNodeDto>> MapToDtosAsync(List<TunnelGasAreaNode> nodes)
     {
-        var typeIds = nodes.Select(n => n.TypeId).ToList();
-        var typeNames = await DbContext.TunnelGasNodeTypes
-            .Where(t => typeIds.Contains(t.Id))
-            .ToDictionaryAsync(t => t.Id, t => t.Name);
-        return nodes.Select(n => TunnelGasMapper.ToDto(n, typeNames.GetValueOrDefault(n.TypeId))).ToList();
+        var nodeTypes = await DbContext.GetByIdsAsync<TunnelGasNodeType>(nodes.Select(n => n.TypeId));
+        return nodes.Select(n => TunnelGasMapper.ToDto(n, nodeTypes.GetValueOrDefault(n.TypeId)?.Name)).ToList();
     }
 }

@@ -114,16 +114,4 @@ public class TunnelGasClientTests : TunnelGasTestBase
         await Assert.ThrowsAsync<EntityNotFoundException>(() => areas.UpdateAsync(id, new()));
         await Assert.ThrowsAsync<EntityNotFoundException>(() => areas.DeleteAsync(id));
     }
-
-    protected async Task<(Guid AreaId, Guid TypeId)> CreateAreaAndNodeTypeAsync()
-    {
-        var area = await Get<ITunnelGasAreaAppService>().CreateAsync(new() { Name = "North", PhoneNumbers = "138" });
-        var nodeType = await Get<ITunnelGasNodeTypeAppService>().CreateAsync(new() { Name = "CH4", Unit = "%LEL" });
-        return (area.Id, nodeType.Id);
-    }
-
-    protected static CreateTunnelGasAreaNodeDto NewNode(Guid areaId, Guid typeId, string name) => new()
-    {
-        AreaId = areaId, TypeId = typeId, Name = name, DeviceNo = "D-1", Node = 3, MinValue = 0.5, MaxValue1 = 10, MaxValue2 = 25
-    };
 }

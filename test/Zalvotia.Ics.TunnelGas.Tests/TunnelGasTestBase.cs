@@ -2,6 +2,8 @@ using Microsoft.Data.Sqlite;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Volo.Abp;
+using Zalvotia.Ics.TunnelGas.Clients;
+using Zalvotia.Ics.TunnelGas.Clients.Dtos;
 
 namespace Zalvotia.Ics.TunnelGas.Tests;
 
@@ -34,6 +36,18 @@ public abstract class TunnelGasTestBase : IDisposable
         _scopes.Add(scope);
         return scope.ServiceProvider.GetRequiredService<T>();
     }
+
+    protected async Task<(Guid AreaId, Guid TypeId)> CreateAreaAndNodeTypeAsync()
+    {
+        var area = await Get<ITunnelGasAreaAppService>().CreateAsync(new() { Name = "North", PhoneNumbers = "138" });
+        var nodeType = await Get<ITunnelGasNodeTypeAppService>().CreateAsync(new() { Name = "CH4", Unit = "%LEL" });
+        return (area.Id, nodeType.Id);
+    }
+
+    protected static CreateTunnelGasAreaNodeDto NewNode(Guid areaId, Guid typeId, string name) => new()
+    {
+        AreaId = areaId, TypeId = typeId, Name = name, DeviceNo = "D-1", Node = 3, MinValue = 0.5, MaxValue1 = 10, MaxValue2 = 25
+    };
 
     public void Dispose()
     {
