@@ -17,18 +17,15 @@ public class TunnelGasPermissionDefinitionProvider : PermissionDefinitionProvide
         // Home has no child permissions; holding the default alone gives access.
         myGroup.AddPermission(TunnelGasPermissions.Home.Default, L("Permission:TunnelGasHome"));
 
-        // The variable names do not match their permissions: this one holds the node type
-        // permission.
-        var areaPermission = myGroup.AddPermission(TunnelGasPermissions.TunnelGasNodeType.Default, L("Permission:TunnelGasNodeType"));
-        areaPermission.AddChild(TunnelGasPermissions.TunnelGasNodeType.Create, L("Permission:Create"));
-        areaPermission.AddChild(TunnelGasPermissions.TunnelGasNodeType.Update, L("Permission:Update"));
-        areaPermission.AddChild(TunnelGasPermissions.TunnelGasNodeType.Delete, L("Permission:Delete"));
+        var nodeTypePermission = myGroup.AddPermission(TunnelGasPermissions.TunnelGasNodeType.Default, L("Permission:TunnelGasNodeType"));
+        nodeTypePermission.AddChild(TunnelGasPermissions.TunnelGasNodeType.Create, L("Permission:Create"));
+        nodeTypePermission.AddChild(TunnelGasPermissions.TunnelGasNodeType.Update, L("Permission:Update"));
+        nodeTypePermission.AddChild(TunnelGasPermissions.TunnelGasNodeType.Delete, L("Permission:Delete"));
 
-        // This one holds the area permission.
-        var typePermission = myGroup.AddPermission(TunnelGasPermissions.TunnelGasArea.Default, L("Permission:TunnelGasArea"));
-        typePermission.AddChild(TunnelGasPermissions.TunnelGasArea.Create, L("Permission:Create"));
-        typePermission.AddChild(TunnelGasPermissions.TunnelGasArea.Update, L("Permission:Update"));
-        typePermission.AddChild(TunnelGasPermissions.TunnelGasArea.Delete, L("Permission:Delete"));
+        var areaPermission = myGroup.AddPermission(TunnelGasPermissions.TunnelGasArea.Default, L("Permission:TunnelGasArea"));
+        areaPermission.AddChild(TunnelGasPermissions.TunnelGasArea.Create, L("Permission:Create"));
+        areaPermission.AddChild(TunnelGasPermissions.TunnelGasArea.Update, L("Permission:Update"));
+        areaPermission.AddChild(TunnelGasPermissions.TunnelGasArea.Delete, L("Permission:Delete"));
 
         var nodePermission = myGroup.AddPermission(TunnelGasPermissions.TunnelGasAreaNode.Default, L("Permission:TunnelGasAreaNode"));
         nodePermission.AddChild(TunnelGasPermissions.TunnelGasAreaNode.Create, L("Permission:Create"));
