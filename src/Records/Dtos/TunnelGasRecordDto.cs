@@ -58,6 +58,6 @@ namespace Zalvotia.Ics.TunnelGas.Records.Dtos
         /// <summary>
         /// 报警状态：1-Value &lt; MinValue，2-Value &gt; MaxValue1，3-Value &gt; MaxValue2 
         /// </summary>
-        public Enums.TunnelGasAlarmType? AlarmState { get; set; }
+        public TunnelGasAlarmType? AlarmState { get; set; }
     }
 }
